@@ -334,9 +334,7 @@ internal class Common {
 
                          //ZipEntryにファイル情報をセット
                          FileInfo fileInfo = new FileInfo(file);
-                         // The entry time is taken from the last access time, not the last write
-                         // time.
-                         entry.DateTime = fileInfo.LastAccessTime;
+                         entry.DateTime = fileInfo.LastWriteTime;
                          entry.ExternalFileAttributes = (int)fileInfo.Attributes;
                          entry.Size = fileInfo.Length;
               
@@ -594,6 +592,7 @@ internal class Common {
                if (Newdi.Exists == false)
                {
                    Newdi.Create();
+                   Newdi.Refresh();
                    Newdi.Attributes = di.Attributes;
                }
 
