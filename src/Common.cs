@@ -303,9 +303,11 @@ internal class Common {
        // ZIP圧縮
        public static string zipFiles(string zipFileName ,string zipFilesFolder){
 
+              FileStream fsOut = null;
+              FileStream reader = null;
               try{
                      //ファイルストリームを作成
-                     FileStream fsOut = new FileStream(
+                     fsOut = new FileStream(
                                           zipFileName,
                                           FileMode.Create,
                                           FileAccess.Write);
@@ -342,7 +344,7 @@ internal class Common {
                          zipStream.PutNextEntry(entry);
 
                          //圧縮するファイルの読込ストリームを作成
-                         FileStream reader = new FileStream(
+                         reader = new FileStream(
                                               file,
                                               FileMode.Open,
                                               FileAccess.Read);
@@ -365,6 +367,9 @@ internal class Common {
                      return "OK";
               }catch{
                      // Any failure returns "NG" and may leave a partly written zip file behind.
+                     //ファイルハンドルを解放
+                     if(reader != null) reader.Close();
+                     if(fsOut != null) fsOut.Close();
                      return "NG";
               }
        }
@@ -422,10 +427,10 @@ internal class Common {
             }
     
        // ファイル移動
-       public void fileMove(String fileFolder, string[] fileName){
+       public String fileMove(String fileFolder, string[] fileName){
               try {
                      // Each name is both the source path and the name under fileFolder. The first
-                     // failure stops the loop silently, and files moved before it stay moved.
+                     // failure stops the loop and returns "NG", and files moved before it stay moved.
                      for(int i=0;i<fileName.Length;i++){
 
                             FileInfo file1 = new FileInfo(fileName[i]);
@@ -433,20 +438,24 @@ internal class Common {
                             //移動先ファイル名を指定して移動します。
                             file1.MoveTo(fileFolder + "/" + fileName[i]);
                      }
+                     return "OK";
 
               }catch{
+                     return "NG";
               }
        }
            //ファイルを送信
            public String ftpSend(String CENTER_SERVER_ADDRESS, String CENTER_LOGIN_ID, String CENTER_PASS,
                                   string[] zipFileName) {
+          FtpWebRequest request = null;
+          FileStream fileStrm = null;
           try {
               // Each name is both the local path and the remote file name. The first failure
               // returns "NG", and files already uploaded stay on the server.
               for(int i=0;i<zipFileName.Length;i++) {
                      string fn = zipFileName[i];
 
-                     FtpWebRequest request = (FtpWebRequest)
+                     request = (FtpWebRequest)
                               WebRequest.Create(
                                       new Uri("ftp://"+CENTER_SERVER_ADDRESS+"/"+zipFileName[i]));
                      request.Credentials =
@@ -456,10 +465,10 @@ internal class Common {
                      request.Method = WebRequestMethods.Ftp.UploadFile;
                      // One connection per file, in active mode.
                      request.KeepAlive = false;
-                     request.UseBinary = false;
+                     request.UseBinary = true;
                      request.UsePassive = false;
                      Stream reqStrm = request.GetRequestStream();
-                     FileStream fileStrm = new FileStream(fn, FileMode.Open, FileAccess.Read);
+                     fileStrm = new FileStream(fn, FileMode.Open, FileAccess.Read);
                      byte[] buffer = new byte[1024];
                      while (true) {
                          int readBytes = fileStrm.Read(buffer, 0, buffer.Length);
@@ -484,6 +493,9 @@ internal class Common {
               return "OK";
 
           }catch{
+                   //送信を中止して閉じる
+                   if(fileStrm != null) fileStrm.Close();
+                   if(request != null) request.Abort();
                    return "NG";
           }
            }
@@ -503,9 +515,9 @@ internal class Common {
               }else if(nfi.NumberDecimalDigits > 0){
                    // The input is treated as minor units. With 2 digits, 123456 becomes 1234.56
                    // and is shown as "1,234.56".
-                   float fRound = (float)inputNumber;
+                   decimal fRound = (decimal)inputNumber;
                    // nfi.NumberDecimalDigitsの値が小数点の位置
-                   fRound = fRound / (float)Math.Pow(10, nfi.NumberDecimalDigits);
+                   fRound = fRound / (decimal)Math.Pow(10, nfi.NumberDecimalDigits);
 
                    number = fRound.ToString("N", nfi);
               }

@@ -60,7 +60,8 @@ namespace GallaRel.Tests
 			string dir = Path.Combine(Path.GetTempPath(), "gallarel-" + Guid.NewGuid().ToString("N"));
 			string served = Path.Combine(dir, "served");
 			Directory.CreateDirectory(served);
-			File.WriteAllText(Path.Combine(dir, "a.zip"), "first");
+			// 改行を含む内容もそのまま送る
+			File.WriteAllText(Path.Combine(dir, "a.zip"), "first\r\n");
 			File.WriteAllText(Path.Combine(dir, "b.zip"), "second");
 			int port = FreePort();
 			string cwd = Environment.CurrentDirectory;
@@ -71,7 +72,7 @@ namespace GallaRel.Tests
 					Common common = new Common();
 					string address = "127.0.0.1:" + port;
 					Assert.Equal("OK", common.ftpSend(address, "center", "secret", new[] { "a.zip", "b.zip" }));
-					Assert.Equal("first", File.ReadAllText(Path.Combine(served, "a.zip")));
+					Assert.Equal("first\r\n", File.ReadAllText(Path.Combine(served, "a.zip")));
 					Assert.Equal("second", File.ReadAllText(Path.Combine(served, "b.zip")));
 					Assert.Equal("NG", common.ftpSend(address, "center", "wrong", new[] { "a.zip" }));
 				} finally {

@@ -85,6 +85,7 @@ namespace GallaRel.Tests
 		{
 			Assert.Equal(2, Common.nfi.NumberDecimalDigits);
 			Assert.Equal("1,234.56", Common.ToNumber(123456));
+			Assert.Equal("12,345,678.91", Common.ToNumber(1234567891));
 			Assert.Equal("123456", Common.CnvNumber("1,234.56"));
 			Assert.Equal("1000", Common.CnvNumber(Common.YenMark + "10.00"));
 		}
