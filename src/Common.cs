@@ -515,11 +515,11 @@ internal class Common {
               }else if(nfi.NumberDecimalDigits > 0){
                    // The input is treated as minor units. With 2 digits, 123456 becomes 1234.56
                    // and is shown as "1,234.56".
-                   decimal fRound = (decimal)inputNumber;
+                   decimal amount = inputNumber;
                    // nfi.NumberDecimalDigitsの値が小数点の位置
-                   fRound = fRound / (decimal)Math.Pow(10, nfi.NumberDecimalDigits);
+                   amount = amount / (decimal)Math.Pow(10, nfi.NumberDecimalDigits);
 
-                   number = fRound.ToString("N", nfi);
+                   number = amount.ToString("N", nfi);
               }
               
               return number;
