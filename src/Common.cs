@@ -453,8 +453,6 @@ internal class Common {
               // Each name is both the local path and the remote file name. The first failure
               // returns "NG", and files already uploaded stay on the server.
               for(int i=0;i<zipFileName.Length;i++) {
-                     string fn = zipFileName[i];
-
                      request = (FtpWebRequest)
                               WebRequest.Create(
                                       new Uri("ftp://"+CENTER_SERVER_ADDRESS+"/"+zipFileName[i]));
@@ -468,7 +466,7 @@ internal class Common {
                      request.UseBinary = true;
                      request.UsePassive = false;
                      Stream reqStrm = request.GetRequestStream();
-                     fileStrm = new FileStream(fn, FileMode.Open, FileAccess.Read);
+                     fileStrm = new FileStream(zipFileName[i], FileMode.Open, FileAccess.Read);
                      byte[] buffer = new byte[1024];
                      while (true) {
                          int readBytes = fileStrm.Read(buffer, 0, buffer.Length);
