@@ -614,9 +614,9 @@ internal class Common {
                }
 
                // ディレクトリのコピー（再帰を使用）
-               foreach (System.IO.DirectoryInfo direcotryinfo in di.GetDirectories())
+               foreach (System.IO.DirectoryInfo directoryInfo in di.GetDirectories())
                {
-                   DirectoryCopy(direcotryinfo.FullName, Newdi.FullName + @"\" + direcotryinfo.Name);
+                   DirectoryCopy(directoryInfo.FullName, Newdi.FullName + @"\" + directoryInfo.Name);
                }
            }
 }
